@@ -19,6 +19,7 @@ namespace ELDEVO.Models
     {
         private double _fontSize;
 
+        public string Tipo { set; get; } = null!;
         public string Titulo { set; get; } = null!;
         public string Oracion1 { set; get; } = null!;
         public string Oracion2 { set; get; } = null!;

@@ -1,9 +1,9 @@
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
+using Microsoft.Maui.Controls.Internals;
 using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Controls.Xaml;
 using Microsoft.Maui.Graphics;
-using Plugin.LocalNotification;
 using ELDEVO.Controls;
 
 namespace ELDEVO.Views;
@@ -212,7 +212,20 @@ public partial class Novena : ContentPage
         // The stack sits in a ScrollView because a full day of text is taller than the screen. The
         // scroll bar stays visible so the reader can see how much is left.
         scroll0.Content = cont2;
+        RegistrarNombres(scroll0, cont2);
         return scroll0;
+    }
+
+    /// <summary>
+    /// Registers each child that has a StyleId in a name scope on the template's root, as the
+    /// opening page does, so that FindByName on the stack finds the sections to scroll to.
+    /// </summary>
+    private static void RegistrarNombres(Element raiz, Layout contenido)
+    {
+        var scope = new NameScope();
+        NameScope.SetNameScope(raiz, scope);
+        foreach (var hijo in contenido.Children.OfType<Element>().Where(h => h.StyleId != null))
+            ((INameScope)scope).RegisterName(hijo.StyleId, hijo);
     }
 
     /// <summary>

@@ -1,8 +1,6 @@
-using CommunityToolkit.Maui.Core.Extensions;
-using CommunityToolkit.Maui.Extensions;
 using Microsoft.Maui.Controls.Xaml;
-using Microsoft.Maui.Extensions;
 using ELDEVO.Controls;
+using ELDEVO.Helpers;
 using ELDEVO.Models;
 using ELDEVO.ViewModels;
 
@@ -14,9 +12,8 @@ public partial class Novena : ContentPage
     int numReza;
     bool primeraVezAbierta = true;
     bool textoCompleto=false;
-	public Novena(int numReza)
+	public Novena(int numReza) : this()
 	{
-        InitializeComponent();
         this.numReza = numReza;
         CargarDatosReza();
 	}
@@ -29,57 +26,57 @@ public partial class Novena : ContentPage
     /// </summary>
     private async void CargarDatosReza()
     {
-        // Used when Idioma.idioma matches none of the listed names.
+        // Used when Settings.Idioma matches none of the listed names.
         string file = "Novenas/Novena0";
-        if (Idioma.idioma == "español")
+        if (Settings.Idioma == "español")
         {
             file="Novenas/Novena0";
         }
-        else if (Idioma.idioma == "ingles")
+        else if (Settings.Idioma == "ingles")
         {
             file= "Novenas/Novena0";
         }
-        else if (Idioma.idioma == "chino")
+        else if (Settings.Idioma == "chino")
         {
             file="Novenas/Novena0";
         }
-        else if (Idioma.idioma == "catalan")
+        else if (Settings.Idioma == "catalan")
         {
             file="Novenas/Novena0";
         }
-        else if (Idioma.idioma == "bielorruso")
+        else if (Settings.Idioma == "bielorruso")
         {
             file="Novenas/Novena0";
         }
-        else if (Idioma.idioma == "frances")
+        else if (Settings.Idioma == "frances")
         {
           file="Novenas/Novena0";
         }
-        else if (Idioma.idioma == "italiano")
+        else if (Settings.Idioma == "italiano")
         {
             file="Novenas/Novena0";
         }
-        else if (Idioma.idioma == "croata")
+        else if (Settings.Idioma == "croata")
         {
             file="Novenas/Novena0";
         }
-        else if (Idioma.idioma == "japones")
+        else if (Settings.Idioma == "japones")
         {
             file="Novenas/Novena0";
         }
-        else if (Idioma.idioma == "aleman")
+        else if (Settings.Idioma == "aleman")
         {
             file="Novenas/Novena0";
         }
-        else if (Idioma.idioma == "polaco")
+        else if (Settings.Idioma == "polaco")
         {
             file="Novenas/Novena0";
         }
-        else if (Idioma.idioma == "portugues")
+        else if (Settings.Idioma == "portugues")
         {
             file="Novenas/Novena0";
         }
-        else if (Idioma.idioma == "eslovaco")
+        else if (Settings.Idioma == "eslovaco")
         {
             file="Novenas/Novena0";
         }
@@ -96,6 +93,10 @@ public partial class Novena : ContentPage
             modelNovena.Oracion1 = mensaje.Oracion.Parrafo1;
             modelNovena.Oracion2 = mensaje.Oracion.Parrafo2;
             modelNovena.Oracion3 = mensaje.Oracion.Parrafo3;
+            // The rezo is shown as the carousel's closing page, at the reader's text size.
+            modelNovena.Tipo = "3";
+            modelNovena.FontSize = Settings.Size;
+            ((NovenaPageVM)BindingContext).TextosNovena[^1] = modelNovena;
         }
     }
 
@@ -103,7 +104,7 @@ public partial class Novena : ContentPage
     /// Each use of the template builds a fresh set of controls. The title and the three paragraphs
     /// keep this order, with a Linea only between paragraphs.
     /// </summary>
-    private DataTemplate CrearPlantillaNovena()
+    private DataTemplate CrearPlantillaFinal()
     {
         return new DataTemplate(() =>
         {
@@ -134,11 +135,13 @@ public partial class Novena : ContentPage
             contenido.Children.Add(new Linea());
             contenido.Children.Add(CrearOracion("Fin", "Oracion3"));
 
-            return new ScrollView
+            var scroll = new ScrollView
             {
                 Padding = new Thickness(10, 0),
                 Content = contenido
             };
+            RegistrarNombres(scroll, contenido);
+            return scroll;
         });
     }
 
@@ -157,17 +160,5 @@ public partial class Novena : ContentPage
         // paragraph.
         oracion.SetBinding(Label.FontSizeProperty, "FontSize");
         return oracion;
-    }
-
-    /// <summary>
-    /// Page-level resources take precedence over application-level ones with the same key.
-    /// </summary>
-    private object BuscarRecurso(string clave)
-    {
-        if (Resources.TryGetValue(clave, out var valor))
-            return valor;
-        if (Application.Current != null && Application.Current.Resources.TryGetValue(clave, out valor))
-            return valor;
-        return null;
     }
 }

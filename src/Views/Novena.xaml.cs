@@ -1,5 +1,3 @@
-using Plugin.LocalNotification;
-using Plugin.LocalNotification.AndroidOption;
 using System;
 using System.ComponentModel;
 using Color = Microsoft.Maui.Graphics.Color;
@@ -24,7 +22,20 @@ public partial class Novena : ContentPage
 
     public Novena()
 	{
+		System.Diagnostics.Debug.WriteLine("********ENTRE A NOVENA CONSTRUCTOR ");
+
         InitializeComponent();
+        template.InicioTemplate = new DataTemplate(LoadDataTemplate);
+        template.NovenaTemplate = CrearPlantillaNovena();
+        template.FinalTemplate = CrearPlantillaFinal();
+        adMobTemplate = new AdMobTemplate();
+        // The unit id has to be set before LoadAd, because the request uses it.
+        AdmobBanner.AdUnitId = adMobTemplate.BannerId;
+        AdmobBanner.LoadAd(new Plugin.AdMob.AdRequest());
+
+        // This replaces the NovenaPageVM declared in the XAML, so the handlers cast and use this
+        // instance, not vm2.
+        this.BindingContext = new ViewModels.NovenaPageVM();
 
         NavigationPage.SetHasNavigationBar(this, false);
         Shell.SetNavBarIsVisible(this, true);
@@ -63,7 +74,6 @@ public partial class Novena : ContentPage
     protected override void OnAppearing()
     {
         base.OnAppearing();
-        IsBusy = true;
         DeviceDisplay.KeepScreenOn = true;
 
         // The banner id must be set before PrepareAd, which reads AdmobBanner.AdUnitId.
@@ -96,8 +106,6 @@ public partial class Novena : ContentPage
         {
             MenuItem2.IconImageSource = "vpause";
         }
-
-        IsBusy = false;
     }
 
     protected override void OnDisappearing()
@@ -138,7 +146,7 @@ public partial class Novena : ContentPage
                 ScrollView? scrollEncabezado = (ScrollView)this.Carrusel.VisibleViews[0];
                 if (scrollEncabezado != null)
                 {
-                    VerticalStackLayout? stackEncabezado = (VerticalStackLayout)scrollEncabezado.Children[0];
+                    VerticalStackLayout? stackEncabezado = (VerticalStackLayout)scrollEncabezado.Content;
 
                     // Steps 1-4 are the opening page. Step 1 is at the top, so it does not scroll.
                     switch (help.paso)
@@ -171,7 +179,7 @@ public partial class Novena : ContentPage
                     ScrollView? scroll = (ScrollView)this.Carrusel.VisibleViews[0];
                     if (scroll != null)
                     {
-                        VerticalStackLayout? stack1 = (VerticalStackLayout)scroll.Children[0];
+                        VerticalStackLayout? stack1 = (VerticalStackLayout)scroll.Content;
 
                         switch (help.paso)
                         {
@@ -313,7 +321,7 @@ public partial class Novena : ContentPage
                 ScrollView? scroll = (ScrollView)this.Carrusel.VisibleViews[0];
                 if (scroll != null)
                 {
-                    VerticalStackLayout? stack1 = (VerticalStackLayout)scroll.Children[0];
+                    VerticalStackLayout? stack1 = (VerticalStackLayout)scroll.Content;
 
                     switch (help.paso)
                     {
@@ -370,7 +378,7 @@ public partial class Novena : ContentPage
             ScrollView? scroll = (ScrollView)this.Carrusel.VisibleViews[0];
             if (scroll != null)
             {
-                var stack = (VerticalStackLayout)scroll.Children[0];
+                var stack = (VerticalStackLayout)scroll.Content;
                 dynamic objetivo = stack[0];
                 scroll.ScrollToAsync(objetivo, ScrollToPosition.Start, true);
                 await scroll.ScrollToAsync(1, 1, true);
@@ -552,10 +560,6 @@ public partial class Novena : ContentPage
     }
 
     #region Ad Events
-
-    private void BannerAd_OnAdLoaded(object sender, EventArgs e)
-    {
-    }
 
    
     /// <summary>

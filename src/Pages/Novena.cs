@@ -3,7 +3,7 @@ using ELDEVO.ViewModels;
 using ELDEVO.APIs;
 using ELDEVO.Extraconfig;
 
-namespace ELDEVO.Views;
+namespace ELDEVO.Pages;
 
 public partial class Novena : ContentPage
 {

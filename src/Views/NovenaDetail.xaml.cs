@@ -4,15 +4,28 @@ using ELDEVO.Models;
 
 namespace ELDEVO.Views
 {
-    public partial class Novena : ContentPage
+    public partial class NovenaDetail : ContentPage
     {
-        public Novena()
+        public NovenaDetail()
         {
             InitializeComponent();
 
             // Loaded may fire more than once, and each time it restamps the name and rewrites the
             // JSON.
             this.Loaded += OnPageLoaded;
+        }
+
+        /// <summary>
+        /// Shows the novena: its title, two prayers and image, and the list it belongs to.
+        /// </summary>
+        public NovenaDetail(string titulo, string oracion1, string oracion2, string imagen1, IEnumerable<NovenaModelNovena> list) : this()
+        {
+            Titulo.Text = titulo;
+            Oracion1.Text = oracion1;
+            Oracion2.Text = oracion2;
+            Imagen.Source = imagen1;
+            Lista.ItemTemplate = CreateNovenaTemplate();
+            Lista.ItemsSource = list;
         }
 
         private void OnPageLoaded(object? sender, EventArgs e)
@@ -88,6 +101,40 @@ namespace ELDEVO.Views
                 DisplayAlert("Documento", "Creación exitosa", "OK");
             else
                 DisplayAlert("Documento", "Error al crear el documento", "OK");
+        }
+
+        /// <summary>
+        /// The factory runs once for each item shown, so every entry gets its own labels and bindings
+        /// instead of sharing one set.
+        /// </summary>
+        private static DataTemplate CreateNovenaTemplate()
+        {
+            return new DataTemplate(() =>
+            {
+                var titulo = new Label();
+                // The title has no font size binding, so it keeps the default size while the prayers
+                // follow the reader's chosen size.
+                titulo.SetBinding(Label.TextProperty, static (NovenaModelNovena item) => item.Titulo);
+
+                var oracion1 = new Label();
+                oracion1.SetBinding(Label.TextProperty, static (NovenaModelNovena item) => item.Oracion1);
+                // Each prayer binds to the same item FontSize, so one change resizes all three
+                // together.
+                oracion1.SetBinding(Label.FontSizeProperty, static (NovenaModelNovena item) => item.FontSize);
+
+                var oracion2 = new Label();
+                oracion2.SetBinding(Label.TextProperty, static (NovenaModelNovena item) => item.Oracion2);
+                oracion2.SetBinding(Label.FontSizeProperty, static (NovenaModelNovena item) => item.FontSize);
+
+                var oracion3 = new Label();
+                oracion3.SetBinding(Label.TextProperty, static (NovenaModelNovena item) => item.Oracion3);
+                oracion3.SetBinding(Label.FontSizeProperty, static (NovenaModelNovena item) => item.FontSize);
+
+                return new VerticalStackLayout
+                {
+                    Children = { titulo, oracion1, oracion2, oracion3 }
+                };
+            });
         }
     }
 }

@@ -1,0 +1,9 @@
+namespace ELDEVO;
+
+public partial class AppShell : Shell
+{
+    public AppShell()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,9 @@
+using System.ComponentModel;
+
+namespace ELDEVO.Extraconfig
+{
+    public class NotifyPropertyChanged : INotifyPropertyChanged
+    {
+        public event PropertyChangedEventHandler? PropertyChanged;
+    }
+}
