@@ -15,9 +15,6 @@ public class MauiAppCompatActivity : Android.App.Activity
     /// <summary>Every alert the app raised, in order. Each is answered at once.</summary>
     public List<AlertArguments> Alerts { get; } = new();
 
-    /// <summary>Whether alerts with an accept button are answered with it (true) or cancelled.</summary>
-    public bool AcceptAlerts { get; set; } = true;
-
     protected override void OnCreate(Bundle? savedInstanceState)
     {
         base.OnCreate(savedInstanceState);
@@ -36,6 +33,6 @@ public class MauiAppCompatActivity : Android.App.Activity
     private Task<bool> OnAlert(Controls.Page page, AlertArguments alert)
     {
         Alerts.Add(alert);
-        return Task.FromResult(alert.Accept != null && AcceptAlerts);
+        return Task.FromResult(alert.Accept != null);
     }
 }
