@@ -90,13 +90,14 @@ public partial class Novena : ContentPage
             {
                 return;
             }
-            // This runs on every appearance, so coming back to this page opens the first novena's
-            // detail again.
+            // The first novena's detail is opened once, here or by the view model, so coming back
+            // to this page stays on the list.
             if (BindingContext is NovenaViewModel viewModel)
             {
                 // Si hay novenas cargadas, mostrar la primera
-                if (viewModel.NovenaList.Count > 0)
+                if (viewModel.NovenaList.Count > 0 && !viewModel.DetalleMostrado)
                 {
+                    viewModel.DetalleMostrado = true;
                     // Llamar directamente al método de navegación
                     await NavigationHelper.NavigateToNovenaDetail(
                         viewModel.NovenaList[0].Titulo,

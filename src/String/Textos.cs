@@ -450,9 +450,8 @@ namespace ELDEVO.String
 
         /// <summary>
         /// Unlike the prayer texts, every listed case here has its own translated body. Portuguese
-        /// is matched on "pt-PT" here, in TerminosUso and in Footer, while the prayer methods match
-        /// "pt-BR", so one Idioma value can get Portuguese from one method and Spanish from
-        /// another.
+        /// is matched on "pt-BR", as in the prayer methods, and also on "pt-PT" here and in
+        /// TerminosUso.
         /// </summary>
         public static string Privacidad()
         {
@@ -463,6 +462,7 @@ namespace ELDEVO.String
                     return "\r\nAPP completely free for your convenience. \r\n\r\n" +
                                     "This App will not save or use sends data to our company. \r\n\r\n" +
                                     "Your details will be in your phone only and does not sync with any database online. Just some information will change when a new update is in the Store.\r\n\r\n";
+                case "pt-BR":
                 case "pt-PT":
                     return "\r\nAPP completamente livre para sua conveniência. \r\n\r\n" +
                                     "Este aplicativo não irá salvar ou uso envia dados para nossa empresa. \r\n\r\n" +
@@ -499,6 +499,7 @@ namespace ELDEVO.String
                                     "Make your suggestions for this APP, write to the support email with suggestions or changes. \r\n\r\n" +
                                     "It is very important to us your rate and comment on windows store, this helps us improve and create more and better applications. \r\n\r\n" +
                                     "I appreciate your corrections in the translation of this application. Thank you very much.\r\n\r\n\r\n";
+                case "pt-BR":
                 case "pt-PT":
                     return "\r\nEste app fins evangelísticos, usá-lo livremente e compartilhar com sua família e amigos. \r\n\r\n" +
                                 "Faça suas sugestões para este APP, escreva para o e-mail de apoio com sugestões ou alterações. \r\n\r\n" +
@@ -548,7 +549,7 @@ namespace ELDEVO.String
                 case "it-IT":
                     return "ValdaVo.com - © " + a + System.DateTime.Now.Year.ToString();
                 case "fr-FR":
-                    return "ValdaVo.com - " + a + System.DateTime.Now.Year.ToString();
+                    return "ValdaVo.com - © " + a + System.DateTime.Now.Year.ToString();
                 case "de-DE":
                     return "ValdaVo.com - © " + a + System.DateTime.Now.Year.ToString();
                 default:

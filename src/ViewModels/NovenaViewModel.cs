@@ -11,6 +11,11 @@ namespace ELDEVO.ViewModels
     {
         public ObservableCollection<NovenaModelNovena> NovenaList { get; } = [];
 
+        /// <summary>
+        /// Set once the first novena's detail has been opened, by this view model or by its page.
+        /// </summary>
+        public bool DetalleMostrado { get; set; }
+
         public NovenaViewModel()
         {
             // The load is started and not awaited, so the page is built while NovenaList is still
@@ -28,6 +33,7 @@ namespace ELDEVO.ViewModels
             {
                 var novenaItem = new NovenaModelNovena 
                 { 
+                    Tipo = item.Tipo,
                     Titulo = item.Titulo,
                     Oracion1 = item.Oracion1,
                     Oracion2 = item.Oracion2,
@@ -60,6 +66,7 @@ namespace ELDEVO.ViewModels
             // have already run.
             if (NovenaList.Count > 0)
             {
+                DetalleMostrado = true;
                 await NavigationHelper.NavigateToNovenaDetail(
                     NovenaList[0].Titulo, NovenaList[0].Oracion1, NovenaList[0].Oracion2, NovenaList[0].Imagen1, NovenaList);
             }

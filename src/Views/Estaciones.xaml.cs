@@ -11,6 +11,9 @@ public partial class Estaciones : ContentPage
     {
     private IAppOpenAdService _appOpenAdService = null;
     private IAdConsentService _adConsentService = null;
+    private readonly EventHandler anuncioCargado = (_, _) =>
+    {
+    };
 
     public Estaciones()
     {
@@ -39,9 +42,7 @@ public partial class Estaciones : ContentPage
         _adConsentService = ServiceProvider.GetRequiredService<IAdConsentService>();
 
 
-        _appOpenAdService.OnAdLoaded += (_, _) =>
-        {
-        };
+        _appOpenAdService.OnAdLoaded += anuncioCargado;
         // The app-open ad uses the banner's unit id.
         _appOpenAdService.PrepareAd(AdmobBanner.AdUnitId);
 
@@ -49,6 +50,14 @@ public partial class Estaciones : ContentPage
         // This is called once now, so the state is set before any consent update arrives.
         UpdateCanRequestAds();
 
+    }
+
+    protected override void OnDisappearing()
+    {
+        base.OnDisappearing();
+        // The ad services outlive the page, so what OnAppearing added to them goes here.
+        _appOpenAdService.OnAdLoaded -= anuncioCargado;
+        _adConsentService.OnConsentInfoUpdated -= OnConsentInfoUpdated;
     }
 
     private static void UpdateCanRequestAds()

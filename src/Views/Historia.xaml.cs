@@ -9,6 +9,9 @@ public partial class Historia : ContentPage
     private IAppOpenAdService _appOpenAdService;
     
     private IAdConsentService _adConsentService;
+    private readonly EventHandler anuncioCargado = (_, _) =>
+    {
+    };
     
     public Historia()
     {
@@ -29,9 +32,7 @@ public partial class Historia : ContentPage
 
         _adConsentService = Services.ServiceProvider.GetRequiredService<IAdConsentService>();
         
-        _appOpenAdService.OnAdLoaded += (_, _) =>
-        {
-        };
+        _appOpenAdService.OnAdLoaded += anuncioCargado;
 
         // The app-open ad is prepared with the banner's unit id, not a separate one.
         _appOpenAdService.PrepareAd(AdmobBanner.AdUnitId);
@@ -40,6 +41,14 @@ public partial class Historia : ContentPage
         
         // Evaluated once right away so the state doesn't wait for the first consent update.
         UpdateCanRequestAds();
+    }
+
+    protected override void OnDisappearing()
+    {
+        base.OnDisappearing();
+        // The ad services outlive the page, so what OnAppearing added to them goes here.
+        _appOpenAdService.OnAdLoaded -= anuncioCargado;
+        _adConsentService.OnConsentInfoUpdated -= OnConsentInfoUpdated;
     }
 
     private static void UpdateCanRequestAds()

@@ -17,6 +17,9 @@ public partial class Novena : ContentPage
 {
     private IAppOpenAdService? _appOpenAdService;
     IAdConsentService? _adConsentService;
+    private readonly EventHandler anuncioCargado = (_, __) =>
+    {
+    };
 
     private int pagina = 1;
 
@@ -80,9 +83,7 @@ public partial class Novena : ContentPage
         SetBannerId();
         _appOpenAdService = ServiceProvider.GetRequiredService<IAppOpenAdService>();
         _adConsentService = ServiceProvider.GetRequiredService<IAdConsentService>();
-        _appOpenAdService.OnAdLoaded += (_, __) =>
-        {
-        };
+        _appOpenAdService.OnAdLoaded += anuncioCargado;
         _appOpenAdService.PrepareAd(AdmobBanner.AdUnitId);
         _adConsentService.OnConsentInfoUpdated += OnConsentInfoUpdated;
         UpdateCanRequestAds();
@@ -112,6 +113,9 @@ public partial class Novena : ContentPage
     {
         base.OnDisappearing();
         App.Help.PropertyChanged -= VarChangedEventHanler;
+        // The ad services outlive the page, so what OnAppearing added to them goes here.
+        _appOpenAdService!.OnAdLoaded -= anuncioCargado;
+        _adConsentService!.OnConsentInfoUpdated -= OnConsentInfoUpdated;
 
         // Undoes the KeepScreenOn set in OnAppearing, so the screen can sleep once this page is
         // gone.

@@ -28,9 +28,15 @@ public class NovenaTests
             .Page.BindingContext).NovenaList.ToList());
         Assert.Equal(17, list.Count);
         Assert.Equal(18, list[0].FontSize);
+        Assert.Equal(["1", "2", "3"], list.Select(n => n.Tipo).Distinct());
         Assert.All(list.Skip(1), n => Assert.Equal(24, n.FontSize));
         Assert.Equal(Primera, await Phone.Run(() => Texto(detalle, "Titulo")));
         Assert.Equal(list[0].Oracion1, await Phone.Run(() => Texto(detalle, "Oracion1")));
+
+        // Back from the detail, the list stays on show.
+        await await Phone.Run(() => Phone.Shell.Navigation.PopAsync());
+        await Phone.Settle(300);
+        Assert.IsType<Pages.Novena>(await Phone.Run(() => Phone.Current));
     }
 
     [Fact]

@@ -109,12 +109,12 @@ public class TextosTests : IDisposable
     }
 
     [Fact]
-    public void PortugueseIsPtBrForThePrayersAndPtPtForPrivacy()
+    public void PortugueseIsPtBrForThePrayersAndBothCodesForPrivacy()
     {
-        var (espanol, privacidad) = (Textos.TextoNovena(), Textos.Privacidad());
+        var espanol = Textos.TextoNovena();
         Textos.Idioma = "pt-BR";
         Assert.Equal("Hoje é ", Textos.TextoNovena());
-        Assert.Equal(privacidad, Textos.Privacidad());
+        Assert.Contains("APP completamente livre", Textos.Privacidad());
         Textos.Idioma = "pt-PT";
         Assert.Equal(espanol, Textos.TextoNovena());
         Assert.Contains("APP completamente livre", Textos.Privacidad());
